@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class ComboSetup : BaseSetup
+{
+	public ComboSetup ()
+	{
+	}
+	
+	private void OnDestroy ()
+	{
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class InputProxy
+{
+	public static bool enabled = false;
+}

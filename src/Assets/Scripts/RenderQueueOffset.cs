@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class RenderQueueOffset : MonoBehaviour
+{
+	public int renderQueueOffset = 0;
+	
+	public bool alsoRunOnChildren = true;
+	
+	void Start()
+	{	
+		if ( alsoRunOnChildren )
+		{
+			foreach( Renderer renderer in Component.FindObjectsOfType( typeof( Renderer ) ) as Renderer [] )
+			{
+				if ( renderer.sharedMaterial != null )
+				{
+		   			renderer.sharedMaterial.renderQueue += renderQueueOffset;
+				}
+			}	
+		}
+		else
+		{
+		   	if ( renderer.material != null )
+			{
+	   			renderer.material.renderQueue += renderQueueOffset;
+			}
+		}
+	}
+}

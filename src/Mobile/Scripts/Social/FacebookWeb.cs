@@ -1,0 +1,129 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+public partial class FacebookWeb : FacebookBase
+{
+    private bool _isInitialized  = false;
+
+    public override void Init ( string __appID ) 
+    {
+        _isInitialized = true;
+    }
+    
+    protected override void FetchApplicationUsersFromServer(FacebookDelegate __handler) 
+    {
+        StartCoroutine(CorLogIn(__handler));
+    }
+    
+    private IEnumerator CorLogIn(FacebookDelegate __handler)
+    {
+        if (!_isInitialized) yield break;
+
+        WWW request = new WWW("https://graph.facebook.com/" + FBManager.GetInstance().SELF_UID + "/games?access_token=" + AppConstants.ApplicationId + "|" + AppConstants.ApplicationSecret);
+        yield return request;
+
+        ClearUsers();
+
+        // Token expired
+        if (!String.IsNullOrEmpty(request.error))
+        {
+            if(__handler != null) __handler();
+        }
+        else
+        {
+            BuildUserList (request.text);
+
+            yield return StartCoroutine(FetchApplicationUsersFromServerHelper(__handler));
+        }
+    }
+
+    protected override void PerformLogIn(bool __allowAutoLogin) 
+    {
+    }
+    
+    protected override void PerformLogOut() 
+    {
+    }
+
+    protected override void PerformGraphRequest(string __feed, string __httpMethod, Dictionary<string, string> __params)
+    {
+    }
+
+    public override bool IsAuthorized()
+    {
+        return _isInitialized;
+    }
+
+    private void BuildUserList( string __source )
+    {
+        if (string.IsNullOrEmpty (__source)) return;
+
+        Debug.Log ("Source:" + __source);
+    }
+
+    private IEnumerator FetchApplicationUsersFromServerHelper(FacebookDelegate __handler)
+    {
+        string __queryString = ConstructQueryString( AppUserIDs );
+        string __dataRequest = ConstructScoreURL() + "?" + __queryString;
+
+        WWW request = new WWW(__dataRequest);
+        yield return request;
+        
+        BuildUserList(request.text);
+        
+        yield return StartCoroutine(FetchPictureURL(__queryString, __handler));
+    }
+
+    private IEnumerator FetchPictureURL(string __queryString, FacebookDelegate __handler)
+    {
+        string __url = ConstructPictureURL() + "?" + __queryString;
+        
+        WWW request = new WWW(__url);
+        yield return request;
+        
+        List<ScoreEntry> __scoreEntries = new List<ScoreEntry>();
+        
+        AppUser[] __appUsers = AppUserIDs;
+        for(int __key = 0 ; __key < __appUsers.Length ; __key++)
+        {
+            ScoreEntry __entry = new ScoreEntry();
+            __entry.uid = __appUsers[__key].FBID;
+            __entry.name = __appUsers[__key].NAME;
+            __entry.score = __appUsers[__key].SCORE;
+            __entry.pictureURL = ((Hashtable)((Hashtable)JSON.JsonDecode(request.text))[__entry.uid])["url"] as string;
+            __entry.highLight = (__entry.uid == AppConstants.UID);
+            
+            __scoreEntries.Add(__entry);
+        }
+        
+        __scoreEntries.Sort(delegate(ScoreEntry e1, ScoreEntry e2) { return e2.score - e1.score; });
+        
+        ClearUsers();
+
+        for (int __key = 0 ; __key < __scoreEntries.Count ; __key++)
+        {
+            User __user         = new User();
+            __user.uid          = __scoreEntries[__key].uid;
+            __user.name         = __scoreEntries[__key].name;
+            __user.pictureURL   = __scoreEntries[__key].pictureURL;
+            __user.score        = __scoreEntries[__key].score;
+            
+            if(__user.uid == AppConstants.UID) _self = __key;
+            
+            _users.Add(__user);
+        }
+        
+        if (__handler != null) __handler();
+    }
+    
+    public class ScoreEntry 
+    {
+        public string   uid;
+        public string   name;
+        public int      score;
+        public string   pictureURL;
+        public bool     highLight = false;
+    }
+}
