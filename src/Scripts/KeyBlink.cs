@@ -5,7 +5,7 @@ public class KeyBlink : MonoBehaviour {
 	
 	private Renderer _txt;
 	
-	private void Start() {
+	private void Awake() {
 		_txt = GetComponent<Renderer>();
 	}
 	

@@ -78,6 +78,20 @@ public class PlatformMaterial : MonoBehaviour {
         transform.localScale = transform.localScale * (scale.x * scale.y);
 	}
 
+	// -- A background or decal renderer takes the platform's material when it has one
+	public static void SetBackground(Renderer __renderer) {
+		UpdatePlatformRenderer(__renderer);
+	}
+
+	public static void SetDecals(Renderer __renderer) {
+		UpdatePlatformRenderer(__renderer);
+	}
+
+	private static void UpdatePlatformRenderer(Renderer __renderer) {
+		PlatformMaterial __platformMaterial = __renderer.GetComponent<PlatformMaterial>();
+		if (__platformMaterial != null) __platformMaterial.UpdateRenderer();
+	}
+
 	public void OnGameViewPresetChanged(int __width, int __height) {
 		UpdateRenderer();
     }

@@ -9,6 +9,10 @@ public class ComboOverview : MonoBehaviour
 	private GameObject _textDesc;
 	
 	private List<InputButton> buttons;
+
+	public GlobalComboHandler comboHandler = new GlobalComboHandler();
+	public ScrollList scrollList;
+	public InputButton killButton;
 	
 
 	private void OnEnable ()

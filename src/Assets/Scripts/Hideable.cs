@@ -44,6 +44,42 @@ public class Hideable: MonoBehaviour
 		_isHidden = true;
 	}
 	
+	public enum State
+	{
+		Shown,
+		Showing,
+		Hiding,
+		Hidden
+	}
+
+	public State HideState
+	{
+		get
+		{
+			if ( _isHidden )
+			{
+				return _lerp > 0.01f ? State.Hiding : State.Hidden;
+			}
+			return _lerp < 1.0f ? State.Showing : State.Shown;
+		}
+	}
+
+	public bool Active()
+	{
+		return !_isHidden;
+	}
+
+	public void Activate( bool __active )
+	{
+		Show( __active );
+	}
+
+	public void Hide( float __lerp )
+	{
+		_lerp = __lerp;
+		_isHidden = true;
+	}
+	
 	public bool show
 	{
 		set { if ( value ){ Show(); } else { Hide(); } }

@@ -17,7 +17,7 @@ public class KeyboardComboOverview : MonoBehaviour {
 	private void OnEnable() {		
 		if (comboOverview.comboHandler.comboList.Count > 0 ) {
 			scrollingContrainer.scrollList = comboOverview.scrollList;
-			scrollingContrainer.subscribeEvent += OnScroll;
+			scrollingContrainer.scrollHandler += OnScroll;
 			
 			buttonListLength = (scrollingContrainer.scrollList.mContent.childCount * 2) - 1;
 			currentButton = 1;

@@ -59,6 +59,11 @@ public abstract class FacebookBase : MonoBehaviour
 
     #region User Methods
 
+    public User[] users
+    {
+        get { return _users == null ? new User[0] : _users.ToArray(); }
+    }
+
     protected void ClearUsers()
     {
         _self = 0;

@@ -45,6 +45,7 @@ public class FacebookDefault : FacebookBase
 
 	protected override void PerformLogIn(bool __allowAutoLogin) 
     {
+        OnAuthorized(true);
 	}
 
 	protected override void PerformLogOut() 

@@ -41,10 +41,13 @@ public partial class FacebookWeb : FacebookBase
 
     protected override void PerformLogIn(bool __allowAutoLogin) 
     {
+        OnAuthorized(_isInitialized);
     }
     
     protected override void PerformLogOut() 
     {
+        _isInitialized = false;
+        ClearUsers();
     }
 
     protected override void PerformGraphRequest(string __feed, string __httpMethod, Dictionary<string, string> __params)
@@ -61,6 +64,7 @@ public partial class FacebookWeb : FacebookBase
         if (string.IsNullOrEmpty (__source)) return;
 
         Debug.Log ("Source:" + __source);
+        ReadAppUsers (__source);
     }
 
     private IEnumerator FetchApplicationUsersFromServerHelper(FacebookDelegate __handler)

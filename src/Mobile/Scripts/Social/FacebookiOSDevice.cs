@@ -31,8 +31,8 @@ public class FacebookiOSDevice : FacebookBase
             FBBinding.loginWithReadPermissions(__permissions);    
         } 
 
-        FBBinding.AddLoginSuccessFunction ( "Facebook" , "OnLoginSuccess" );  
-        FBBinding.AddLoginFailFunction    ( "Facebook" , "OnLoginFail" );    
+        FBBinding.AddLoginSuccessFunction ( "Facebook" , "OnAuthSuccess" );  
+        FBBinding.AddLoginFailFunction    ( "Facebook" , "OnAuthFail" );    
 #endif
     }
     

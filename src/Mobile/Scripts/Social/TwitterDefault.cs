@@ -14,7 +14,8 @@ public class TwitterDefault : TwitterBase
 
 	protected override void PerformLogIn ( )
 	{
-
+        _isLoggedIn = _initialized;
+        OnLoginComplete (_isLoggedIn);
 	}
 
 	protected override void PerformLogOut ()

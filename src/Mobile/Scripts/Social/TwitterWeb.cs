@@ -17,7 +17,8 @@ public class TwitterWeb : TwitterBase
     
     protected override void PerformLogIn ( )
     {
-        
+        _isLoggedIn = _initialized;
+        OnLoginComplete (_isLoggedIn);
     }
     
     protected override void PerformLogOut ()

@@ -30,6 +30,13 @@ public class ScrollingContainer : MonoBehaviour
 
     private float __currentOffset = 0.0f;
 
+    public ScrollList scrollList { get; set; }
+
+    public void AnimateTowards(Vector3 __target)
+    {
+        displacement = Mathf.Lerp(displacement, -__target.y, 0.2f);
+    }
+
     private void OnEnable()
     {
         GlobalSwipeListener.onSwipe            += OnSwipe;
@@ -63,6 +70,8 @@ public class ScrollingContainer : MonoBehaviour
         swipeID = __swipe.ID;
         velocity -= (TouchConversion.Screen2World(__swipe.Pos.current).y - TouchConversion.Screen2World(lastPos).y) * 4.0f;
         lastPos = __swipe.Pos.current;
+
+        if (scrollHandler != null) scrollHandler(this);
     }
 
     private void OnSwipeComplete(InputSwipe.Swipe __swipe)

@@ -21,6 +21,8 @@ public class ScoreManager : MonoBehaviour
             new List<ScoreInterface> 
             {
                 new LocalScoreManager(),
+                FacebookScoreManager.instance,
+                GameCenterScoreManager.instance,
             };
 
         _scoreManagers.ForEach (

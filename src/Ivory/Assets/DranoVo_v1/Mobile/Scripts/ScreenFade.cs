@@ -43,6 +43,7 @@ public class ScreenFade : MonoBehaviour
 		}
 		
 		_tex.Apply();
+		_overlay = (Texture2D)Resources.Load("Overlay"); // Missing art: a blank placeholder
 		
 		if (!_instance)
         {

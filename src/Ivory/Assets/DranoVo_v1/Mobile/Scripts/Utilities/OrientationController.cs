@@ -8,11 +8,13 @@ public class iOS_AutoRotate : MonoBehaviour
 
     private static void SetOrientation(int __orientation)
     {   
+        Screen.orientation = (ScreenOrientation)__orientation;
     }
 
     /// <summary> Static method to easily initialize the class. </summary>
 	public static void Init()
     {
+        if (_Instance == null) new GameObject("iOS_AutoRotate").AddComponent<iOS_AutoRotate>();
     }
 	
     private void Awake()
@@ -47,6 +49,8 @@ public class iOS_AutoRotate : MonoBehaviour
     
 	private void AdjustOrientation()
 	{
-
+        // Face up, face down and unknown keep the screen as it is
+        if (orientation >= DeviceOrientation.Portrait && orientation <= DeviceOrientation.LandscapeRight)
+            SetOrientation((int)orientation);
 	}
 }

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class SpriteSet : MonoBehaviour
+{
+	public class Sprite
+	{
+	}
+}

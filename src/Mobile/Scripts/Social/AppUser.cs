@@ -1,0 +1,6 @@
+public class AppUser
+{
+	public string FBID;
+	public string NAME;
+	public int    SCORE;
+}

@@ -1,0 +1,38 @@
+using UnityEngine;
+
+public static class TwitterManager
+{
+	private static TwitterBase _twitter = null;
+
+	public static TwitterBase Twitter
+	{
+		get
+		{
+			if (_twitter == null)
+			{
+				GameObject __go = new GameObject("Twitter");
+				Object.DontDestroyOnLoad(__go);
+
+				_twitter = (TwitterBase)__go.AddComponent(PlatformHelper.PlatformType(typeof(TwitteriOSDevice), typeof(TwitterWeb), typeof(TwitterDefault)));
+				_twitter.Init();
+			}
+			return _twitter;
+		}
+	}
+
+	// Null until logged in
+	public static string TwitterUsername()
+	{
+		return Twitter.IsLoggedIn() ? Twitter.GetUserName() : null;
+	}
+
+	public static void TwitterLogin(TwitterBase.TwitterDelegate __handler)
+	{
+		Twitter.LogIn(__handler);
+	}
+
+	public static void TwitterLogout()
+	{
+		Twitter.LogOut();
+	}
+}
