@@ -293,6 +293,8 @@ public static class Host
 				part += " \"" + Get(text, c) + "\"";
 			if (c is Renderer r)
 				part += r.enabled ? " on" : " off";
+			else if (c is AudioSource a && a.clip != null)
+				part += " \"" + a.clip.name + "\"" + (a.isPlaying ? " playing" : "");
 			else if (c is Behaviour b && !b.enabled)
 				part += " disabled";
 			MethodInfo active = t.GetMethod("Active", Type.EmptyTypes);
