@@ -43,8 +43,16 @@ public class GameCenter {
 			PlayerAuthenticatedEvent();
 	}
 
+	public static void LogOut() {
+		instance.isPlayerAuthenticated = false;
+		Debug.Log("GameCenter: player " + instance.playerId + " logged out");
+		if (instance.PlayerLoggedOutEvent != null)
+			instance.PlayerLoggedOutEvent();
+	}
+
 	public void ReportScore(int __score, string __board) {
 		leaderboards.Report(__board, __score);
+		Debug.Log("GameCenter: " + __board + " best " + leaderboards[__board]);
 		if (ScoreReportedEvent != null)
 			ScoreReportedEvent(__board);
 	}
