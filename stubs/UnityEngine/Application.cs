@@ -67,6 +67,7 @@ public static class Resources
 		{
 			o.name = Path.GetFileName(__path);
 			_loaded[__path] = o;
+			Object._all.Remove(o); // an asset, not a scene object: FindObjectOfType does not see it
 		}
 		return o;
 	}
