@@ -59,12 +59,17 @@ public static class Engine
 	}
 
 	// Steps until Time.time has advanced by __seconds (while time stands still, for that many frames).
+	// While a WWW downloads, frames keep the pace of real time, so the download ends within the seconds it takes.
 	public static void Run(float __seconds)
 	{
 		double end = Time._time + __seconds - 1e-6;
 		int n = 0;
 		do
+		{
 			Step();
+			if (WWW._downloading > 0)
+				System.Threading.Thread.Sleep((int)(frameTime * 1000));
+		}
 		while (Time._time < end && (Time.timeScale > 0 || ++n * frameTime < __seconds));
 	}
 

@@ -5,6 +5,7 @@ using System.IO;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Web;
 
@@ -15,6 +16,7 @@ public class WWW
 	// Host name -> "127.0.0.1:port": such URLs are fetched over plain http from there. From UNITY_WWW_HOSTS (name=address,...).
 	public static Dictionary<string, string> hosts = Hosts();
 	static HttpClient _client = new HttpClient { Timeout = TimeSpan.FromSeconds(5) };
+	internal static int _downloading;
 	Task _task;
 
 	public WWW(string __url) : this(__url, null)
@@ -23,7 +25,8 @@ public class WWW
 
 	public WWW(string __url, byte[] __postData)
 	{
-		_task = Task.Run(() => Fetch(__url, __postData));
+		Interlocked.Increment(ref _downloading);
+		_task = Task.Run(() => Fetch(__url, __postData)).ContinueWith(t => Interlocked.Decrement(ref _downloading));
 	}
 
 	public byte[] bytes { get; private set; } = new byte[0];

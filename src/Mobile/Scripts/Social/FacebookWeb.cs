@@ -113,6 +113,7 @@ public partial class FacebookWeb : FacebookBase
             __user.name         = __scoreEntries[__key].name;
             __user.pictureURL   = __scoreEntries[__key].pictureURL;
             __user.score        = __scoreEntries[__key].score;
+            __user.isMe         = __scoreEntries[__key].highLight;
             
             if(__user.uid == AppConstants.UID) _self = __key;
             

@@ -10,8 +10,8 @@ public static class TwitterManager
 		{
 			if (_twitter == null)
 			{
-				GameObject __go = new GameObject("Twitter");
-				Object.DontDestroyOnLoad(__go);
+				// The native binding calls back the object "Facebook" (TwitteriOSDevice.Init)
+				GameObject __go = PlatformHelper.Facebook.gameObject;
 
 				_twitter = (TwitterBase)__go.AddComponent(PlatformHelper.PlatformType(typeof(TwitteriOSDevice), typeof(TwitterWeb), typeof(TwitterDefault)));
 				_twitter.Init();

@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
+using UnityEngine;
+using Xunit;
+
+public class SocialTests
+{
+	const string Wait = "Connecting to Facebook...";
+
+	// The main menu with no Facebook session kept from an earlier test
+	static void Menu(RuntimePlatform __platform = RuntimePlatform.LinuxPlayer)
+	{
+		Scenes.Reset(__platform);
+		typeof(FacebookScoreManager).GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		Scenes.Run("load Splash", "wait 1");
+	}
+
+	static string Text(string __name) => Scenes.Get(__name).GetComponent<BitmapText>().Text;
+
+	// Frames go on while the downloads take real time
+	static void Until(Func<bool> __done)
+	{
+		for (int i = 0; i < 300 && !__done(); i++)
+		{
+			Thread.Sleep(10);
+			Scenes.Run("wait 0.1");
+		}
+	}
+
+	// A local server: the reply's body, or status 500 for null
+	static HttpListener Serve(Func<HttpListenerRequest, string> __reply, out string __address)
+	{
+		TcpListener t = new TcpListener(IPAddress.Loopback, 0);
+		t.Start();
+		__address = "127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port;
+		t.Stop();
+		HttpListener h = new HttpListener();
+		h.Prefixes.Add("http://" + __address + "/");
+		h.Start();
+		Task.Run(() =>
+		{
+			while (h.IsListening)
+			{
+				HttpListenerContext c = h.GetContext();
+				string s = __reply(c.Request);
+				c.Response.StatusCode = s == null ? 500 : 200;
+				c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(s ?? "fail"));
+				c.Response.Close();
+			}
+		});
+		return h;
+	}
+
+	[Fact]
+	public void FacebookLogInFromTheMenu()
+	{
+		Menu();
+		Scenes.Run("call MainMenuLogic.FacebookLogin");
+		InputButton b = Scenes.Get("FacebookButton").GetComponent<InputButton>();
+		Assert.Equal(Wait, Text("FacebookButton"));
+		Assert.False(b.isEnabled);
+
+		Scenes.Run("wait 3");
+		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
+		Assert.True(b.isEnabled);
+		Assert.Equal(5, PlatformHelper.Facebook.users.Length);
+		Assert.Equal("Test Player", Assert.Single(PlatformHelper.Facebook.users, u => u.isMe).name);
+	}
+
+	[Fact]
+	public void FacebookLogOutAndFeedPost()
+	{
+		Scenes.Reset();
+		FacebookBase f = PlatformHelper.Facebook;
+		f.LogIn(null);
+		Scenes.Run("wait 3");
+		Assert.True(f.IsAuthorized());
+		f.LogOut();
+		Assert.False(f.IsAuthorized());
+
+		f.PostMessage("me", "Melk", "http://melk", null, "Bounce", "Hi", null);
+		Assert.Equal(new Dictionary<string, string> { { "name", "Melk" }, { "link", "http://melk" }, { "description", "Bounce" } }, FBBinding.lastFeedDialog);
+	}
+
+	[Fact]
+	public void TwitterLogInAndOutFromTheMenu()
+	{
+		Menu();
+		Scenes.Run("call MainMenuLogic.TwitterLogin");
+		Assert.Equal("TEST PLAYER", TwitterManager.TwitterUsername());
+		Assert.Equal("Log out of Twitter", Text("TwitterButton"));
+		Assert.Equal("Log in with Facebook", Text("FacebookButton"));
+
+		Scenes.Run("call MainMenuLogic.TwitterLogin");
+		Assert.Null(TwitterManager.TwitterUsername());
+	}
+
+	[Fact]
+	public void WebFacebookLogInListsUsersByScore()
+	{
+		Menu(RuntimePlatform.WebGLPlayer);
+		bool fail = true;
+		List<string> asked = new List<string>();
+		string me = "{\"id\":\"100000000000001\",\"name\":\"Me\"}";
+		using HttpListener h = Serve(r =>
+		{
+			string p = r.RawUrl;
+			asked.Add(p);
+			return fail ? null : p.Contains("/games") ? "{\"data\":[{\"user\":{\"id\":\"1\",\"name\":\"A\"}},{\"user\":" + me + "}]}"
+				: p.Contains("/scores") ? "{\"data\":[{\"user\":{\"id\":\"1\",\"name\":\"A\"},\"score\":10},{\"user\":" + me + ",\"score\":30}]}"
+				: "{\"1\":{\"url\":\"a\"},\"100000000000001\":{\"url\":\"m\"}}";
+		}, out string at);
+		WWW.hosts["graph.facebook.com"] = at;
+
+		Scenes.Run("call MainMenuLogic.FacebookLogin");
+		Until(() => Text("FacebookButton") != Wait);
+		Assert.NotEqual(Wait, Text("FacebookButton"));
+		Assert.Empty(PlatformHelper.Facebook.users);
+
+		fail = false;
+		Scenes.Run("call MainMenuLogic.FacebookLogin");
+		Until(() => PlatformHelper.Facebook.users.Length > 0);
+		Assert.Equal(new[] { "Me30mTrue", "A10aFalse" }, Array.ConvertAll(PlatformHelper.Facebook.users, u => u.name + u.score + u.pictureURL + u.isMe));
+		Assert.Equal(new[] { "/000000000000000/scores?ids=1%2c100000000000001", "/pictures?ids=1%2c100000000000001" }, asked.GetRange(2, 2));
+
+		PlatformHelper.Facebook.LogOut();
+		Assert.False(PlatformHelper.Facebook.IsAuthorized());
+		Assert.Empty(PlatformHelper.Facebook.users);
+	}
+
+	[Fact]
+	public void WebTweetPostsTheEscapedStatus()
+	{
+		Scenes.Reset(RuntimePlatform.WebGLPlayer);
+		string posted = null;
+		using HttpListener h = Serve(r =>
+		{
+			posted = r.HttpMethod + " " + r.RawUrl + " " + new StreamReader(r.InputStream).ReadToEnd();
+			return null;
+		}, out string at);
+		WWW.hosts["api.twitter.com"] = at;
+
+		typeof(TwitterBase).GetMethod("PerformPostMessage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(TwitterManager.Twitter, new object[] { "Mr Melk & me" });
+		Until(() => Scenes.log.Count > 0);
+		Assert.Equal("POST /1.1/statuses/update.json status=Mr+Melk+%26+me", posted);
+		Assert.Equal("Error posting tweet: 500 Internal Server Error\nwww Text: fail", Scenes.log[0]);
+	}
+
+	[Fact]
+	public void IOSNativeCallbacksReachTheSocialObject()
+	{
+		Menu(RuntimePlatform.IPhonePlayer);
+		using HttpListener h = Serve(r => "{}", out string at);
+		WWW.hosts["graph.facebook.com"] = at;
+		Scenes.Run("call MainMenuLogic.FacebookLogin", "call MainMenuLogic.TwitterLogin", "wait 1");
+		Assert.Equal(Wait, Text("FacebookButton"));
+
+		GameObject f = Scenes.Get("Facebook");
+		Assert.IsType<TwitteriOSDevice>(f.GetComponent<TwitterBase>());
+		f.SendMessage("OnAuthSuccess");
+		Until(() => Text("FacebookButton") != Wait);
+		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
+		Assert.Contains("Source:{}", Scenes.log);
+
+		int n = FBBinding.logoutCount;
+		PlatformHelper.Facebook.LogOut();
+		Assert.Equal(n + 1, FBBinding.logoutCount);
+	}
+}
