@@ -268,7 +268,11 @@ public static class Host
 			?? throw new Exception("no method " + __spec + " with " + __args.Length + " arguments");
 		object target = method.IsStatic ? null : Object.FindObjectOfType(type) ?? throw new Exception("no live " + type.Name);
 		ParameterInfo[] p = method.GetParameters();
-		object result = method.Invoke(target, __args.Select((a, i) => Parse(p[i].ParameterType, a)).ToArray());
+		object[] args = __args.Select((a, i) => Parse(p[i].ParameterType.IsByRef ? p[i].ParameterType.GetElementType() : p[i].ParameterType, a)).ToArray();
+		object result = method.Invoke(target, args);
+		for (int i = 0; i < p.Length; i++)
+			if (p[i].ParameterType.IsByRef)
+				Console.WriteLine(p[i].Name + " = " + Show(args[i]));
 		if (result is IEnumerator routine && target is MonoBehaviour behaviour)
 			behaviour.StartCoroutine(routine);
 		else if (method.ReturnType != typeof(void))

@@ -24,8 +24,9 @@ public enum LogType { Error, Assert, Warning, Log, Exception }
 
 public static class Screen
 {
-	public static int width = 1024, height = 768;
-	public static ScreenOrientation orientation;
+	public static int width { get; set; } = 1024;
+	public static int height { get; set; } = 768;
+	public static ScreenOrientation orientation { get; set; }
 	public static Resolution currentResolution { get { return new Resolution { width = width, height = height }; } }
 }
 
