@@ -21,7 +21,7 @@ public partial class MainMenuLogic : MonoBehaviour {
 
     public static bool OpenGameCenterPod {
         set {
-            _Instance._gamecenterPod.Activate(value);
+            _Instance._gamecenterPod.Show(value);
         }
     }
     
@@ -165,7 +165,7 @@ public partial class MainMenuLogic : MonoBehaviour {
 
     protected void Update() {
         if (this.enabled) {
-            _btnSosial.Activate(_showSosial && _gamecenterPod.HideState == Hideable.State.Hidden);
+            _btnSosial.Show(_showSosial && _gamecenterPod.HideState == Hideable.State.Hidden);
 
             if (_btnSosial.isActiveAndEnabled) {
                 _twitterStatusText.enabled = _twitterStatusText.GetComponentInParent<Hideable>().Active();

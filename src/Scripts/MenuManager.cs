@@ -61,7 +61,7 @@ public class MenuManager : MonoBehaviour {
 			if (__go == null) continue;
 
 			Hideable __hideable = __go.GetComponentInParent<Hideable>();
-			__hideable.Activate(__panel == __tag);
+			__hideable.Show(__panel == __tag);
 			if (__panel == __tag) __shown = __hideable;
 		}
 		return __shown;

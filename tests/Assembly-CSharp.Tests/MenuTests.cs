@@ -68,7 +68,7 @@ public class MenuTests
 		Scenes.Run("wait 1");
 		Assert.Equal(Hideable.State.Hidden, __panel.HideState);
 
-		__panel.Activate(true);
+		__panel.Show(true);
 		Scenes.Run("wait 0.1");
 		Assert.True(__panel.Active());
 		Assert.Equal(Hideable.State.Showing, __panel.HideState);

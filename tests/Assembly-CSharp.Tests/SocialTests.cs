@@ -63,13 +63,13 @@ public class SocialTests
 	{
 		Menu();
 		Scenes.Run("call MainMenuLogic.FacebookLogin");
-		InputButton b = Scenes.Get("FacebookButton").GetComponent<InputButton>();
+		Material b = Scenes.Get("FacebookButton").GetComponent<Renderer>().material;
 		Assert.Equal(Wait, Text("FacebookButton"));
-		Assert.False(b.isEnabled);
+		Assert.Equal(0.5f, b.color.a);
 
 		Scenes.Run("wait 3");
 		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
-		Assert.True(b.isEnabled);
+		Assert.Equal(1.0f, b.color.a);
 		Assert.Equal(5, PlatformHelper.Facebook.users.Length);
 		Assert.Equal("Test Player", Assert.Single(PlatformHelper.Facebook.users, u => u.isMe).name);
 	}

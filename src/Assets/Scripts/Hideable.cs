@@ -69,11 +69,6 @@ public class Hideable: MonoBehaviour
 		return !_isHidden;
 	}
 
-	public void Activate( bool __active )
-	{
-		Show( __active );
-	}
-
 	public void Hide( float __lerp )
 	{
 		_lerp = __lerp;

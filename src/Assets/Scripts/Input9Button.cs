@@ -1,11 +1,7 @@
 public class Input9Button : InputButton
 {
+	// The highlighted button
 	private static Input9Button _over = null;
-
-	public static Input9Button over
-	{
-		get { return _over; }
-	}
 
 	public void Over()
 	{
