@@ -212,10 +212,10 @@ public static class Host
 
 	static object Parse(Type __t, string __v)
 	{
-		if (__t == typeof(string) || __t == typeof(object))
-			return __v;
 		if (__v == "null" && !__t.IsValueType)
 			return null;
+		if (__t == typeof(string) || __t == typeof(object))
+			return __v;
 		if (__t.IsEnum)
 			return Enum.Parse(__t, __v, true);
 		if (__t.IsPrimitive)
@@ -266,7 +266,11 @@ public static class Host
 			methods.AddRange(t.GetMember(name, All).OfType<MethodInfo>().Where(m => m.GetParameters().Length == __args.Length && !m.IsGenericMethodDefinition));
 		MethodInfo method = methods.FirstOrDefault(m => m.IsStatic) ?? methods.FirstOrDefault()
 			?? throw new Exception("no method " + __spec + " with " + __args.Length + " arguments");
-		object target = method.IsStatic ? null : Object.FindObjectOfType(type) ?? throw new Exception("no live " + type.Name);
+		// A game singleton that is no component answers through its static instance.
+		object target = method.IsStatic ? null : typeof(Object).IsAssignableFrom(type) ? Object.FindObjectOfType(type)
+			: type.GetProperty("instance", BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase)?.GetValue(null);
+		if (target == null && !method.IsStatic)
+			throw new Exception("no live " + type.Name);
 		ParameterInfo[] p = method.GetParameters();
 		object[] args = __args.Select((a, i) => Parse(p[i].ParameterType.IsByRef ? p[i].ParameterType.GetElementType() : p[i].ParameterType, a)).ToArray();
 		object result = method.Invoke(target, args);
