@@ -84,14 +84,6 @@ public static class Engine
 				b.Wake();
 	}
 
-	// Sends OnApplicationPause(__paused), as the player does when the application loses or regains focus.
-	public static void Pause(bool __paused)
-	{
-		foreach (MonoBehaviour b in _behaviours.ToArray())
-			if (b._state == 2 && !b._destroyed && b.isActiveAndEnabled)
-				b.Send("OnApplicationPause", __paused);
-	}
-
 	// Quits the scenes as the player does (OnDisable, OnDestroy), then forgets every object, even what those messages made.
 	public static void Reset()
 	{

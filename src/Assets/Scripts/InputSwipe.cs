@@ -13,7 +13,6 @@ public class InputSwipe : MonoBehaviour
 	{
 		public class Position
 		{
-			public float start;
 			public float current;
 		}
 
@@ -35,7 +34,6 @@ public class InputSwipe : MonoBehaviour
 			{
 				Swipe __new = new Swipe();
 				__new.ID          = _nextID++;
-				__new.Pos.start   = __touch.position.y;
 				__new.Pos.current = __touch.position.y;
 				_swipes[__touch.fingerId] = __new;
 				continue;
