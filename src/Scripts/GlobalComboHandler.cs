@@ -2,7 +2,6 @@ using System.Collections.Generic;
 
 public class GlobalComboHandler {
 
-	// The combos, filled by GameSetup.SetupGameCombos
 	public static List<BallCombo> sequenceList = new List<BallCombo>();
 
 	// The combo that the overview's movie shows

@@ -1,7 +1,6 @@
 using UnityEngine;
 
-public partial class MainMenuLogic
-{
+public partial class MainMenuLogic {
 	public void Hide() {
 		GetComponentInParent<Hideable>().Hide();
 	}

@@ -114,8 +114,6 @@ public static class PlayerPrefs
 	public static string GetString(string __key, string __default = "") { return prefs.TryGetValue(__key, out object v) && v is string s ? s : __default; }
 	public static void SetString(string __key, string __value) { prefs[__key] = __value; }
 	public static void DeleteKey(string __key) { prefs.Remove(__key); }
-	public static void DeleteAll() { prefs.Clear(); }
-
 	public static void Save()
 	{
 		StringBuilder text = new StringBuilder();

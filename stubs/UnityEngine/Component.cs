@@ -14,11 +14,9 @@ public class Component : Object
 	public Renderer renderer { get { return GetComponent<Renderer>(); } }
 
 	public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
-	public Component GetComponent(Type __type) { return gameObject.GetComponent(__type); }
 	public T GetComponentInChildren<T>() { return gameObject.GetComponentInChildren<T>(); }
 	public T[] GetComponentsInChildren<T>(bool __includeInactive = false) { return gameObject.GetComponentsInChildren<T>(__includeInactive); }
 	public T GetComponentInParent<T>() { return gameObject.GetComponentInParent<T>(); }
-	public void SendMessage(string __method, object __value = null) { gameObject.SendMessage(__method, __value); }
 }
 
 public class Behaviour : Component

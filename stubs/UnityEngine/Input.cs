@@ -20,11 +20,6 @@ public static class Input
 		return _keys.Contains(__key);
 	}
 
-	public static bool GetKey(KeyCode __key)
-	{
-		return _keys.Contains(__key);
-	}
-
 	public static int touchCount { get { return _touches.Count; } }
 
 	public static Touch GetTouch(int __index)

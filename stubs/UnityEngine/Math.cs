@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types: Vector2, Vector3, Color, Rect, Bounds, Mathf, Random, AnimationCurve and Keyframe.
+// Stand-in for Unity's math types: Vector2, Vector3, Color, Rect, Bounds, Mathf, Random and AnimationCurve.
 using System;
 using System.Globalization;
 
@@ -15,11 +15,7 @@ public struct Vector2
 	}
 
 	public static Vector2 zero { get { return new Vector2(0, 0); } }
-	public static Vector2 operator +(Vector2 __a, Vector2 __b) { return new Vector2(__a.x + __b.x, __a.y + __b.y); }
 	public static Vector2 operator -(Vector2 __a, Vector2 __b) { return new Vector2(__a.x - __b.x, __a.y - __b.y); }
-	public static Vector2 operator *(Vector2 __a, float __d) { return new Vector2(__a.x * __d, __a.y * __d); }
-	public static implicit operator Vector2(Vector3 __v) { return new Vector2(__v.x, __v.y); }
-	public static implicit operator Vector3(Vector2 __v) { return new Vector3(__v.x, __v.y, 0); }
 
 	public override string ToString()
 	{
@@ -169,44 +165,11 @@ public static class Random
 	}
 }
 
-public struct Keyframe
-{
-	public float time, value;
-
-	public Keyframe(float __time, float __value)
-	{
-		time = __time;
-		value = __value;
-	}
-}
-
+// No keys can be set here: a curve without keys evaluates to 0, as Unity's does.
 public class AnimationCurve
 {
-	Keyframe[] _keys = new Keyframe[0];
-
-	public Keyframe[] keys
-	{
-		get { return (Keyframe[])_keys.Clone(); }
-		set
-		{
-			_keys = (Keyframe[])value.Clone();
-			Array.Sort(_keys, (a, b) => a.time.CompareTo(b.time));
-		}
-	}
-
-	// Linear between keys, clamped to the first and last key outside them.
 	public float Evaluate(float __time)
 	{
-		if (_keys.Length == 0)
-			return 0;
-		if (__time <= _keys[0].time)
-			return _keys[0].value;
-		for (int i = 1; i < _keys.Length; i++)
-			if (__time < _keys[i].time)
-			{
-				Keyframe a = _keys[i - 1], b = _keys[i];
-				return a.value + (b.value - a.value) * (__time - a.time) / (b.time - a.time);
-			}
-		return _keys[_keys.Length - 1].value;
+		return 0;
 	}
 }

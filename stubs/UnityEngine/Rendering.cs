@@ -213,7 +213,6 @@ public class ParticleEmitter : Component
 
 public class TextMesh : Component
 {
-	public string text = "";
 }
 
 public class Camera : Behaviour

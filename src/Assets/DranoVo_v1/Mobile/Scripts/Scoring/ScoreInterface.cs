@@ -1,6 +1,6 @@
 public interface ScoreInterface
 {
-	void Init();
-	void Shutdown();
-	void ReportScore(int __score);
+    void Init();
+    void Shutdown();
+    void ReportScore(int __score);
 }
