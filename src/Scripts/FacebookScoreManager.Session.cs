@@ -33,9 +33,13 @@ public partial class FacebookScoreManager {
 		if (__authenticated) GlobalEventManager.instance.SendEvent("FACEBOOK_LOGGEDIN", null);
 	}
 
-	private void SetStatus(bool __authenticated, bool __sucks) {
-		if (__authenticated == _sessionAuthenticated && __sucks == _sessionSucks) return;
+	public void LogOut() {
+		PlatformHelper.Facebook.LogOut();
+		SetStatus(false, false);
+		GlobalEventManager.instance.SendEvent("FACEBOOK_LOGGEDOUT", null);
+	}
 
+	private void SetStatus(bool __authenticated, bool __sucks) {
 		_sessionAuthenticated = __authenticated;
 		_sessionSucks = __sucks;
 		if (StatusUpdatedEvent != null) StatusUpdatedEvent();

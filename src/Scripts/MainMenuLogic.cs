@@ -102,6 +102,7 @@ public partial class MainMenuLogic : MonoBehaviour {
         } else {
             container.UpdateString("yaps", "net_twtlogout");
             TwitterManager.TwitterLogout();
+            _Instance.CheckLoginState();
         }
         button.abort = false; 
     }

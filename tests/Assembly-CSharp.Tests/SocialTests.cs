@@ -71,7 +71,34 @@ public class SocialTests
 		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
 		Assert.Equal(1.0f, b.color.a);
 		Assert.Equal(5, PlatformHelper.Facebook.users.Length);
-		Assert.Equal("Test Player", Assert.Single(PlatformHelper.Facebook.users, u => u.isMe).name);
+		FacebookBase.User me = Assert.Single(PlatformHelper.Facebook.users, u => u.isMe);
+		Assert.Equal("Test Player", me.name);
+
+		// Pressed again it logs out: no score is taken until the next log-in
+		int score = me.score, loggedOut = 0;
+		GlobalEventManager.instance.SubscribeEvent("FACEBOOK_LOGGEDOUT", (e, p) => loggedOut++);
+		Scenes.Run("call MainMenuLogic.FacebookLogin", "call ScoreManager.ReportScore 900");
+		Assert.Equal("Log in with Facebook", Text("FacebookButton"));
+		Assert.Equal(1.0f, b.color.a);
+		Assert.Equal(1, loggedOut);
+		Assert.False(PlatformHelper.Facebook.IsAuthorized());
+		Assert.Equal(score, me.score);
+
+		Scenes.Run("call MainMenuLogic.FacebookLogin", "wait 3");
+		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
+	}
+
+	[Fact]
+	public void AFailedLogInTriedAgainEndsTheWaitAgain()
+	{
+		Menu();
+		for (int i = 0; i < 2; i++)
+		{
+			// The platform answers at once: not authorized yet
+			Scenes.Run("call MainMenuLogic.FacebookLogin");
+			FacebookScoreManager.instance.OnLoginComplete();
+			Assert.Equal("Facebook is not available", Text("FacebookButton"));
+		}
 	}
 
 	[Fact]
@@ -100,6 +127,7 @@ public class SocialTests
 
 		Scenes.Run("call MainMenuLogic.TwitterLogin");
 		Assert.Null(TwitterManager.TwitterUsername());
+		Assert.Equal("Log in with Twitter", Text("TwitterButton"));
 	}
 
 	[Fact]
@@ -124,15 +152,16 @@ public class SocialTests
 		Assert.NotEqual(Wait, Text("FacebookButton"));
 		Assert.Empty(PlatformHelper.Facebook.users);
 
+		// Log out, then in again with the server answering
+		Scenes.Run("call MainMenuLogic.FacebookLogin");
+		Assert.Equal("Log in with Facebook", Text("FacebookButton"));
+		Assert.False(PlatformHelper.Facebook.IsAuthorized());
 		fail = false;
 		Scenes.Run("call MainMenuLogic.FacebookLogin");
 		Until(() => PlatformHelper.Facebook.users.Length > 0);
 		Assert.Equal(new[] { "Me30mTrue", "A10aFalse" }, Array.ConvertAll(PlatformHelper.Facebook.users, u => u.name + u.score + u.pictureURL + u.isMe));
 		Assert.Equal(new[] { "/000000000000000/scores?ids=1%2c100000000000001", "/pictures?ids=1%2c100000000000001" }, asked.GetRange(2, 2));
-
-		PlatformHelper.Facebook.LogOut();
-		Assert.False(PlatformHelper.Facebook.IsAuthorized());
-		Assert.Empty(PlatformHelper.Facebook.users);
+		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
 	}
 
 	[Fact]

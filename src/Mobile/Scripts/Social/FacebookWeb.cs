@@ -41,6 +41,7 @@ public partial class FacebookWeb : FacebookBase
 
     protected override void PerformLogIn(bool __allowAutoLogin) 
     {
+        if (!_isInitialized) Init(AppConstants.ApplicationId);
         OnAuthorized(_isInitialized);
     }
     

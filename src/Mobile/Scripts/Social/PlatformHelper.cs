@@ -34,8 +34,12 @@ public static class PlatformHelper
 		}
 	}
 
+	// The menu's Facebook button: logs out while the session is authenticated
 	public static void FacebookLogin()
 	{
-		Facebook.LogIn(FacebookScoreManager.instance.OnLoginComplete);
+		if (FacebookScoreManager.instance.sessionAuthenticated)
+			FacebookScoreManager.instance.LogOut();
+		else
+			Facebook.LogIn(FacebookScoreManager.instance.OnLoginComplete);
 	}
 }
