@@ -12,13 +12,20 @@ using Object = UnityEngine.Object;
 public static class Host
 {
 	const BindingFlags All = BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static | BindingFlags.DeclaredOnly;
+	static HashSet<GameObject> _kept;
 	static readonly Assembly[] _assemblies = { Assembly.Load("Assembly-CSharp"), typeof(Object).Assembly };
 
 	public static void RegisterScenes(string __folder)
 	{
 		if (Directory.Exists(__folder))
 			foreach (string file in Directory.GetFiles(__folder, "*.scene"))
-				Engine.scenes[Path.GetFileNameWithoutExtension(file)] = () => { foreach (string line in File.ReadAllLines(file)) Execute(line); };
+				Engine.scenes[Path.GetFileNameWithoutExtension(file)] = () =>
+				{
+					// A scene's lines see only its own objects, not those kept from the level before.
+					_kept = new HashSet<GameObject>(Engine.objects);
+					foreach (string line in File.ReadAllLines(file)) Execute(line);
+					_kept = null;
+				};
 	}
 
 	public static void Execute(string __line)
@@ -101,7 +108,7 @@ public static class Host
 		{
 			GameObject next = null;
 			if (go == null)
-				next = Engine.objects.FirstOrDefault(o => o.transform.parent == null && o.name == name);
+				next = Engine.objects.FirstOrDefault(o => o.transform.parent == null && o.name == name && _kept?.Contains(o) != true);
 			else
 				for (int i = 0; i < go.transform.childCount && next == null; i++)
 					if (go.transform.GetChild(i).name == name)

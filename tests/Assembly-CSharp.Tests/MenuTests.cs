@@ -17,9 +17,10 @@ public class MenuTests
 		return Scenes.Get(__name).GetComponent<Hideable>();
 	}
 
-	static AudioSource Sound()
+	// The clips playing, each on its source
+	static string[] Playing()
 	{
-		return Scenes.Get("Sound").GetComponent<AudioSource>();
+		return System.Array.ConvertAll(System.Array.FindAll(Scenes.Get("Sound").GetComponents<AudioSource>(), s => s.isPlaying), s => s.clip.name);
 	}
 
 	[Fact]
@@ -34,15 +35,16 @@ public class MenuTests
 		Assert.Equal(new[] { "MENU_MAIN_REQUEST", "MENU_RESUME" }, __fired);
 
 		Scenes.Run("key S");
-		Assert.Equal("menuA", Sound().clip.name);
-		Assert.True(Sound().isPlaying);
+		Assert.Equal(new[] { "menuA" }, Playing());
 
 		Scenes.Run("set MainMenu/Play.BitmapText.Text Play", "key Return", "wait 0.1");
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 
+		// After Play the manager kept from the menu takes the score
 		Scenes.MainMenu();
-		Scenes.Run("key Return", "wait 0.1");
+		Scenes.Run("key Return", "wait 0.1", "call ScoreManager.ReportScore 70");
 		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal(70, PlayerPrefs.GetInt(Constants.HIGHEST_SCORE_KEY));
 	}
 
 	[Fact]
@@ -123,7 +125,7 @@ public class MenuTests
 
 		Scenes.Run("wait 1.5");
 		Assert.True(__flex.enabled && __head.enabled);
-		Assert.Equal("Mrmelk_drinking", Sound().clip.name);
+		Assert.Equal(new[] { "DLG_MRMELK_MainMenuDialog1", "Mrmelk_drinking" }, Playing());
 		Renderer __drink = Scenes.Get("Drink").GetComponent<Renderer>();
 		Scenes.Run("wait 6");
 		Assert.False(__flex.enabled || __head.enabled);
@@ -131,16 +133,16 @@ public class MenuTests
 		Scenes.Run("wait 4");
 		Assert.False(__drink.enabled);
 		Assert.True(__flex.enabled);
-		Assert.Equal("sfx_menu_mrmelk", Sound().clip.name);
+		Assert.Equal(new[] { "DLG_MRMELK_MainMenuDialog1", "Mrmelk_drinking", "sfx_menu_mrmelk" }, Playing());
 
 		Scenes.Run("load MainMenu", "wait 3");
 		Assert.True(Scenes.Get("Head").GetComponent<SpriteImage>().enabled);
-		Assert.Null(Sound().clip);
+		Assert.Empty(Playing());
 
 		PlayAnimationAgain("noanim");
 		Scenes.Run("wait 3");
 		Assert.False(Scenes.Get("Flex").GetComponent<Renderer>().enabled);
-		Assert.Null(Sound().clip);
+		Assert.Empty(Playing());
 	}
 
 	[Fact]

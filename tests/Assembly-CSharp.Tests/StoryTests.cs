@@ -114,15 +114,23 @@ public class StoryTests
 	public void TouchesAreShownSwipesLoggedAndFollowed()
 	{
 		Scenes.Reset();
-		Scenes.Run("object Cam Camera", "object In InputSwipe TouchViz GUIDemo", "object L ScrollingContainer", "object L/A MeshRenderer",
-			"object L/B MeshRenderer", "position L/B 0 20 0", "set In.GUIDemo.toggleButton true", "call GUIDemo.OnToggleButton", "touch 100 200");
+		Scenes.Run("object Cam Camera", "object In InputSwipe TouchViz GUIDemo", "object L ScrollingContainer", "set L.ScrollingContainer.areaHeight 10",
+			"set L.ScrollingContainer.maxDisplacement 100", "object L/A MeshRenderer", "object L/B MeshRenderer", "position L/B 0 -20 0",
+			"set In.GUIDemo.toggleButton true", "call GUIDemo.OnToggleButton", "touch 100 200");
 		Assert.Contains("Label (100, 568, 200, 20) \"touch position: (100.0, 200.0)\"", GUI.drawn);
-		Scenes.Run("move 100 300");
+
+		// A downward drag scrolls B, below the top, into the area; an upward one scrolls back
+		Scenes.Run("move 100 100");
 		Assert.Equal(new[] { "Toggle on", "Swipe detected: InputSwipe+Swipe" }, Scenes.log.Distinct());
 		ScrollingContainer c = Scenes.Get("L").GetComponent<ScrollingContainer>();
-		Assert.Equal(-15.625f, c.displacement, 3);
+		Assert.Equal(5.208f, c.displacement, 3);
 		Scenes.Run("wait 1");
-		Assert.Equal(-62.5f, c.displacement, 1);
+		Assert.Equal(20.83f, c.displacement, 2);
+		Assert.False(R("A").enabled);
+		Assert.True(R("B").enabled);
+
+		Scenes.Run("release", "touch 100 100", "move 100 200", "wait 1");
+		Assert.Equal(0f, c.displacement, 2);
 		Assert.True(R("A").enabled);
 		Assert.False(R("B").enabled);
 	}

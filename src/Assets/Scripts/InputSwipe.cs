@@ -13,6 +13,7 @@ public class InputSwipe : MonoBehaviour
 	{
 		public class Position
 		{
+			// The finger's travel in y since the touch began
 			public float current;
 		}
 
@@ -34,7 +35,6 @@ public class InputSwipe : MonoBehaviour
 			{
 				Swipe __new = new Swipe();
 				__new.ID          = _nextID++;
-				__new.Pos.current = __touch.position.y;
 				_swipes[__touch.fingerId] = __new;
 				continue;
 			}
@@ -44,7 +44,7 @@ public class InputSwipe : MonoBehaviour
 
 			if (__touch.phase == TouchPhase.Moved)
 			{
-				__swipe.Pos.current = __touch.position.y;
+				__swipe.Pos.current += __touch.deltaPosition.y;
 
 				if (!__swipe.moved)
 				{
