@@ -71,13 +71,9 @@ public static class Host
 						Console.WriteLine("  " + drawn);
 					break;
 				case "prefs":
-					// PlayerPrefs lists nothing in Unity: the stand-in's in-memory table, else the saved file.
-					if (typeof(PlayerPrefs).GetProperty("prefs", All)?.GetValue(null) is IDictionary prefs)
-						foreach (DictionaryEntry e in prefs)
-							Console.WriteLine(e.Key + " = " + Show(e.Value));
-					else if (File.Exists(PlayerPrefs.path))
-						foreach (string[] p in File.ReadAllLines(PlayerPrefs.path).Select(l => l.Split('\t')).Where(p => p.Length > 2))
-							Console.WriteLine(p[0] + " = " + p[2]);
+					// PlayerPrefs lists nothing in Unity: the stand-in's own table.
+					foreach (DictionaryEntry e in (IDictionary)typeof(PlayerPrefs).GetProperty("prefs", All).GetValue(null))
+						Console.WriteLine(e.Key + " = " + Show(e.Value));
 					break;
 				case "quit": break;
 				default: throw new Exception("unknown command " + w[0]);

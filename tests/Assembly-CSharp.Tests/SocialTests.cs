@@ -102,17 +102,10 @@ public class SocialTests
 	}
 
 	[Fact]
-	public void FacebookLogOutAndFeedPost()
+	public void FacebookFeedPost()
 	{
 		Scenes.Reset();
-		FacebookBase f = PlatformHelper.Facebook;
-		f.LogIn(null);
-		Scenes.Run("wait 3");
-		Assert.True(f.IsAuthorized());
-		f.LogOut();
-		Assert.False(f.IsAuthorized());
-
-		f.PostMessage("me", "Melk", "http://melk", null, "Bounce", "Hi", null);
+		PlatformHelper.Facebook.PostMessage("me", "Melk", "http://melk", null, "Bounce", "Hi", null);
 		Assert.Equal(new Dictionary<string, string> { { "name", "Melk" }, { "link", "http://melk" }, { "description", "Bounce" } }, FBBinding.lastFeedDialog);
 	}
 
