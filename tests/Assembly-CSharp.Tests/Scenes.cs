@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -37,6 +40,28 @@ public static class Scenes
 	public static GameObject Get(string __name)
 	{
 		return Engine.objects.Find(o => o.name == __name);
+	}
+
+	// A local HTTP server on a free port: __reply answers each request
+	public static HttpListener Serve(Action<HttpListenerContext> __reply, out string __address)
+	{
+		TcpListener t = new TcpListener(IPAddress.Loopback, 0);
+		t.Start();
+		__address = "127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port;
+		t.Stop();
+		HttpListener h = new HttpListener();
+		h.Prefixes.Add("http://" + __address + "/");
+		h.Start();
+		Task.Run(() =>
+		{
+			while (h.IsListening)
+			{
+				HttpListenerContext c = h.GetContext();
+				__reply(c);
+				c.Response.Close();
+			}
+		});
+		return h;
 	}
 
 	// The splash, faded into the main menu

@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
@@ -37,25 +35,12 @@ public class SocialTests
 	// A local server: the reply's body, or status 500 for null
 	static HttpListener Serve(Func<HttpListenerRequest, string> __reply, out string __address)
 	{
-		TcpListener t = new TcpListener(IPAddress.Loopback, 0);
-		t.Start();
-		__address = "127.0.0.1:" + ((IPEndPoint)t.LocalEndpoint).Port;
-		t.Stop();
-		HttpListener h = new HttpListener();
-		h.Prefixes.Add("http://" + __address + "/");
-		h.Start();
-		Task.Run(() =>
+		return Scenes.Serve(c =>
 		{
-			while (h.IsListening)
-			{
-				HttpListenerContext c = h.GetContext();
-				string s = __reply(c.Request);
-				c.Response.StatusCode = s == null ? 500 : 200;
-				c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(s ?? "fail"));
-				c.Response.Close();
-			}
-		});
-		return h;
+			string s = __reply(c.Request);
+			c.Response.StatusCode = s == null ? 500 : 200;
+			c.Response.OutputStream.Write(Encoding.UTF8.GetBytes(s ?? "fail"));
+		}, out __address);
 	}
 
 	[Fact]

@@ -2,10 +2,8 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using LitJson;
 using UnityEngine;
 using Xunit;
@@ -100,25 +98,14 @@ public class ToolsTests
 	public void RemoteImageShowsTheServedPictureNotAFailingOne()
 	{
 		Scenes.Reset();
-		TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-		free.Start();
-		int port = ((IPEndPoint)free.LocalEndpoint).Port, served = 0;
-		free.Stop();
-		HttpListener http = new HttpListener();
-		http.Prefixes.Add("http://127.0.0.1:" + port + "/");
-		http.Start();
-		_ = Task.Run(async () =>
+		int served = 0;
+		HttpListener http = Scenes.Serve(x =>
 		{
-			for (;;)
-			{
-				HttpListenerContext x = await http.GetContextAsync();
-				if (x.Request.Url.AbsolutePath == "/4/picture") x.Response.OutputStream.Write(Png);
-				else x.Response.StatusCode = 404;
-				x.Response.Close();
-				Interlocked.Increment(ref served);
-			}
-		});
-		WWW.hosts["graph.facebook.com"] = "127.0.0.1:" + port;
+			if (x.Request.Url.AbsolutePath == "/4/picture") x.Response.OutputStream.Write(Png);
+			else x.Response.StatusCode = 404;
+			Interlocked.Increment(ref served);
+		}, out string at);
+		WWW.hosts["graph.facebook.com"] = at;
 		foreach (string o in new[] { "Pic 4/picture", "Bad missing" })
 		{
 			string[] p = o.Split(' ');
