@@ -25,7 +25,11 @@ public class SoundManager : MonoBehaviour {
 
 	// The clip's own source, else an idle one, else a new one: sounds started together play together
 	private AudioSource Source(AudioClip __clip) {
-		AudioSource[] __sources = gameObject.GetComponents<AudioSource>();
-		return System.Array.Find(__sources, s => s.clip == __clip) ?? System.Array.Find(__sources, s => !s.isPlaying) ?? gameObject.AddComponent<AudioSource>();
+		AudioSource __idle = null;
+		foreach (AudioSource __source in gameObject.GetComponents<AudioSource>()) {
+			if (__source.clip == __clip) return __source;
+			if (__idle == null && !__source.isPlaying) __idle = __source;
+		}
+		return __idle != null ? __idle : gameObject.AddComponent<AudioSource>();
 	}
 }
