@@ -112,7 +112,7 @@ public class SocialTests
 	public void WebFacebookLogInListsUsersByScore()
 	{
 		Menu(RuntimePlatform.WebGLPlayer);
-		bool fail = true;
+		bool fail = true, noPictures = false;
 		List<string> asked = new List<string>();
 		string me = "{\"id\":\"100000000000001\",\"name\":\"Me\"}";
 		using HttpListener h = Serve(r =>
@@ -121,7 +121,7 @@ public class SocialTests
 			asked.Add(p);
 			return fail ? null : p.Contains("/games") ? "{\"data\":[{\"user\":{\"id\":\"1\",\"name\":\"A\"}},{\"user\":" + me + "}]}"
 				: p.Contains("/scores") ? "{\"data\":[{\"user\":{\"id\":\"1\",\"name\":\"A\"},\"score\":10},{\"user\":" + me + ",\"score\":30}]}"
-				: "{\"1\":{\"url\":\"a\"},\"100000000000001\":{\"url\":\"m\"}}";
+				: noPictures ? null : "{\"1\":{\"url\":\"a\"},\"100000000000001\":{\"url\":\"m\"}}";
 		}, out string at);
 		WWW.hosts["graph.facebook.com"] = at;
 
@@ -140,6 +140,12 @@ public class SocialTests
 		Assert.Equal(new[] { "Me30mTrue", "A10aFalse" }, Array.ConvertAll(PlatformHelper.Facebook.users, u => u.name + u.score + u.pictureURL + u.isMe));
 		Assert.Equal(new[] { "/000000000000000/scores?ids=1%2c100000000000001", "/pictures?ids=1%2c100000000000001" }, asked.GetRange(2, 2));
 		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
+
+		// Without pictures the users are still listed
+		noPictures = true;
+		Scenes.Run("call MainMenuLogic.FacebookLogin", "call MainMenuLogic.FacebookLogin");
+		Until(() => Text("FacebookButton") != Wait);
+		Assert.Equal(new[] { "Me30True", "A10False" }, Array.ConvertAll(PlatformHelper.Facebook.users, u => u.name + u.score + u.pictureURL + u.isMe));
 	}
 
 	[Fact]
@@ -168,9 +174,14 @@ public class SocialTests
 		WWW.hosts["graph.facebook.com"] = at;
 		Scenes.Run("call MainMenuLogic.FacebookLogin", "call MainMenuLogic.TwitterLogin", "wait 1");
 		Assert.Equal(Wait, Text("FacebookButton"));
+		Assert.False(PlatformHelper.Facebook.IsAuthorized());
 
+		// A refused log-in ends the wait; the next one is accepted
 		GameObject f = Scenes.Get("Facebook");
 		Assert.IsType<TwitteriOSDevice>(f.GetComponent<TwitterBase>());
+		f.SendMessage("OnAuthFail", "denied");
+		Assert.Equal("Facebook is not available", Text("FacebookButton"));
+		Scenes.Run("call MainMenuLogic.FacebookLogin");
 		f.SendMessage("OnAuthSuccess");
 		Until(() => Text("FacebookButton") != Wait);
 		Assert.Equal("Log out of Facebook", Text("FacebookButton"));
@@ -179,5 +190,6 @@ public class SocialTests
 		int n = FBBinding.logoutCount;
 		PlatformHelper.Facebook.LogOut();
 		Assert.Equal(n + 1, FBBinding.logoutCount);
+		Assert.False(PlatformHelper.Facebook.IsAuthorized());
 	}
 }

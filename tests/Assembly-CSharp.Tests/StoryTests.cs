@@ -128,11 +128,17 @@ public class StoryTests
 		Assert.Equal(20.83f, c.displacement, 2);
 		Assert.False(R("A").enabled);
 		Assert.True(R("B").enabled);
+		Assert.Equal(0.83f, R("B").transform.localPosition.y, 2);
 
 		Scenes.Run("release", "touch 100 100", "move 100 200", "wait 1");
 		Assert.Equal(0f, c.displacement, 2);
 		Assert.True(R("A").enabled);
 		Assert.False(R("B").enabled);
+		Assert.Equal(-20f, R("B").transform.localPosition.y, 2);
+
+		// Switched off, the container follows no swipe
+		Scenes.Run("release", "enabled L.ScrollingContainer false", "touch 100 200", "move 100 100", "release", "enabled L.ScrollingContainer true", "wait 1");
+		Assert.Equal(0f, c.displacement, 2);
 	}
 
 	[Fact]

@@ -75,6 +75,13 @@ public partial class FacebookWeb : FacebookBase
 
         WWW request = new WWW(__dataRequest);
         yield return request;
+
+        // Scores not available
+        if (!String.IsNullOrEmpty(request.error))
+        {
+            if (__handler != null) __handler();
+            yield break;
+        }
         
         BuildUserList(request.text);
         
@@ -89,6 +96,7 @@ public partial class FacebookWeb : FacebookBase
         yield return request;
         
         List<ScoreEntry> __scoreEntries = new List<ScoreEntry>();
+        Hashtable __pictures = JSON.JsonDecode(request.text) as Hashtable;
         
         AppUser[] __appUsers = AppUserIDs;
         for(int __key = 0 ; __key < __appUsers.Length ; __key++)
@@ -97,7 +105,8 @@ public partial class FacebookWeb : FacebookBase
             __entry.uid = __appUsers[__key].FBID;
             __entry.name = __appUsers[__key].NAME;
             __entry.score = __appUsers[__key].SCORE;
-            __entry.pictureURL = ((Hashtable)((Hashtable)JSON.JsonDecode(request.text))[__entry.uid])["url"] as string;
+            Hashtable __picture = __pictures == null ? null : __pictures[__entry.uid] as Hashtable;
+            __entry.pictureURL = __picture == null ? null : __picture["url"] as string;
             __entry.highLight = (__entry.uid == AppConstants.UID);
             
             __scoreEntries.Add(__entry);

@@ -6,6 +6,7 @@ using UnityEngine;
 public class FacebookiOSDevice : FacebookBase
 {
     private bool _isInitialized = false;
+    private bool _isAuthorized = false;
     public override void Init ( string __appID ) 
     {
         _isInitialized = true; 
@@ -71,6 +72,7 @@ public class FacebookiOSDevice : FacebookBase
     protected override void PerformLogOut() 
     {
         FBManager.GetInstance()._userLogedInBefore = false;
+        _isAuthorized = false;
         FBBinding.logout();
     }
 
@@ -80,16 +82,18 @@ public class FacebookiOSDevice : FacebookBase
 
     public override bool IsAuthorized()
     {
-        return _isInitialized;
+        return _isAuthorized;
     }
 
     private void OnAuthSuccess()
     {
+        _isAuthorized = true;
         OnAuthorized (true);
     }
 
     private void OnAuthFail(string __error)
     { 
+        OnAuthorized (false);
     }
 
     private void OnDialogFail(string __error)

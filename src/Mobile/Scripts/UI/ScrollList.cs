@@ -9,6 +9,7 @@ public class ScrollList : MonoBehaviour
     {
         get
         {
+            if (mContent.childCount == 0) return new Bounds();
             Bounds __bounds = new Bounds(mContent.GetChild(0).localPosition, Vector3.zero);
             foreach (Transform __child in mContent) __bounds.Encapsulate(__child.localPosition);
             return __bounds;

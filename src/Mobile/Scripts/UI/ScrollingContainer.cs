@@ -44,6 +44,12 @@ public class ScrollingContainer : MonoBehaviour
 
     }
 
+    private void OnDisable()
+    {
+        GlobalSwipeListener.onSwipe            -= OnSwipe;
+        GlobalSwipeListener.onSwipeComplete    -= OnSwipeComplete;
+    }
+
     private void Start()
     {
 
@@ -59,10 +65,12 @@ public class ScrollingContainer : MonoBehaviour
         foreach (Renderer r in GetComponentsInChildren<Renderer>())
         {
             Vector3 __pos = r.transform.localPosition;
+            __pos.y += __offset - __currentOffset;
 
-            r.enabled = Mathf.Abs(__pos.y + __offset) < areaHeight + 5.0;
+            r.enabled = Mathf.Abs(__pos.y) < areaHeight + 5.0;
             r.transform.localPosition = __pos;
         }
+        __currentOffset = __offset;
     }
 
     private void OnSwipe (InputSwipe.Swipe __swipe)
