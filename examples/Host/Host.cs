@@ -34,7 +34,7 @@ public static class Host
 		if (line == "" || line.StartsWith("#"))
 			return;
 		string[] w = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-		string rest = line.Split(' ', 3).ElementAtOrDefault(2) ?? "";
+		string rest = line.Split(' ', 3, StringSplitOptions.RemoveEmptyEntries).ElementAtOrDefault(2) ?? "";
 		try
 		{
 			switch (w[0])
@@ -314,7 +314,8 @@ public static class Host
 				part += " active=" + Show(active.Invoke(c, null)) + " state=" + Show(state.GetValue(c));
 			parts.Add(part);
 		}
-		Console.WriteLine(new string(' ', 2 * __depth) + __go.name + (parts.Count > 0 ? ": " + string.Join(", ", parts) : ""));
+		Vector3 at = __go.transform.localPosition;
+		Console.WriteLine(new string(' ', 2 * __depth) + __go.name + (at.Equals(Vector3.zero) ? "" : " at " + at) + (parts.Count > 0 ? ": " + string.Join(", ", parts) : ""));
 		for (int i = 0; i < __go.transform.childCount; i++)
 			Print(__go.transform.GetChild(i).gameObject, __depth + 1);
 	}

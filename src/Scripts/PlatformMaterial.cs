@@ -9,6 +9,7 @@ public class PlatformMaterial : MonoBehaviour {
 	[SerializeField] int _lowResPlayers = 64;
 
 	private Material _mat;
+	private Vector3 _baseScale;
 
 
 
@@ -75,7 +76,7 @@ public class PlatformMaterial : MonoBehaviour {
 			float verticalOffset = .5f;
 			transform.position = new Vector3(transform.position.x, 50+(15*(scalyScale-verticalOffset)), transform.position.z);
 		}
-        transform.localScale = transform.localScale * (scale.x * scale.y);
+        transform.localScale = _baseScale * (scale.x * scale.y);
 	}
 
 	// -- A background or decal renderer takes the platform's material when it has one
@@ -97,6 +98,7 @@ public class PlatformMaterial : MonoBehaviour {
     }
 
 	protected void Awake () {
+        _baseScale = transform.localScale;
         UpdateRenderer();
         GameViewPreset.instance.PresetChanged += delegate(GameViewPreset __sender, int __width, int __height) {
             OnGameViewPresetChanged(__width, __height);

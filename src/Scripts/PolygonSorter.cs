@@ -28,9 +28,9 @@ public class PolygonSorter : MonoBehaviour {
         int numberOfTri = srcTriangles.Length / 3;
         int numberOfVerts = srcVerts.Length;
 
-        Vector3[] destVerts = new Vector3[numberOfVerts];
-        Vector2[] destUVs = new Vector2[numberOfVerts];
-        Vector3[] destNormals = new Vector3[numberOfVerts];
+        Vector3[] destVerts = new Vector3[srcTriangles.Length];
+        Vector2[] destUVs = new Vector2[srcTriangles.Length];
+        Vector3[] destNormals = new Vector3[srcTriangles.Length];
         int[] destTriangles = new int[srcTriangles.Length];
 
         List<Triangle> t = new List<Triangle>();

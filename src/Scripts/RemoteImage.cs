@@ -43,10 +43,12 @@ public class RemoteImage : MonoBehaviour {
 	
 	IEnumerator Start ()
 	{
-		if (defaultWidth == 0 || defaultHeight == 0)
+		RemoteImage[] __images = gameObject.GetComponentsInChildren<RemoteImage> ();
+		if ((defaultWidth == 0 || defaultHeight == 0) && __images.Length > 1)
 		{
-			defaultWidth = gameObject.GetComponentsInChildren<RemoteImage> ()[0].defaultWidth;
-			defaultHeight = gameObject.GetComponentsInChildren<RemoteImage> ()[0].defaultHeight;
+			// The first image below this one gives the size
+			defaultWidth = __images[1].defaultWidth;
+			defaultHeight = __images[1].defaultHeight;
 		}
 		yield return new WaitForSeconds (2.6f);
 		// Setup the current mesh
@@ -66,7 +68,7 @@ public class RemoteImage : MonoBehaviour {
 			www.LoadImageIntoTexture (myTexture);
 
 			// Set the attached image texture
-			GetComponent<Renderer>().sharedMaterial.SetTexture ("_MainTex", myTexture);
+			GetComponent<Renderer>().material.SetTexture ("_MainTex", myTexture);
 			GetComponent<Renderer> ().enabled = true;
 		}
 	}
@@ -75,10 +77,12 @@ public class RemoteImage : MonoBehaviour {
 		if (Application.isPlaying) {
 			// Build the mesh whenever the component is renabled
 			if (__mesh == null) {
-				if (defaultWidth == 0 || defaultHeight == 0)
+				RemoteImage[] __images = gameObject.GetComponentsInChildren<RemoteImage> ();
+				if ((defaultWidth == 0 || defaultHeight == 0) && __images.Length > 1)
 				{
-					defaultWidth = gameObject.GetComponentsInChildren<RemoteImage> ()[0].defaultWidth;
-					defaultHeight = gameObject.GetComponentsInChildren<RemoteImage> ()[0].defaultHeight;
+					// The first image below this one gives the size
+					defaultWidth = __images[1].defaultWidth;
+					defaultHeight = __images[1].defaultHeight;
 				}
 				BuildMesh();
 			}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's math types: Vector2, Vector3, Color, Rect, Bounds, Mathf, Random and AnimationCurve.
+// Stand-in for Unity's math types: Vector2, Vector3, Color, Rect, Bounds, Mathf, Random, AnimationCurve and Keyframe.
 using System;
 using System.Globalization;
 
@@ -165,11 +165,43 @@ public static class Random
 	}
 }
 
-// No keys can be set here: a curve without keys evaluates to 0, as Unity's does.
+public struct Keyframe
+{
+	public float time, value;
+
+	public Keyframe(float __time, float __value)
+	{
+		time = __time;
+		value = __value;
+	}
+}
+
+// The keys are those a scene gives, in time order; their tangents are flat, so each span eases in and out as in Unity.
+// A curve without keys evaluates to 0; outside its keys, to the nearest key's value.
 public class AnimationCurve
 {
+	Keyframe[] _keys = new Keyframe[0];
+
+	public AnimationCurve()
+	{
+	}
+
+	public AnimationCurve(params Keyframe[] __keys)
+	{
+		_keys = __keys;
+	}
+
 	public float Evaluate(float __time)
 	{
-		return 0;
+		if (_keys.Length == 0)
+			return 0;
+		int i = 0;
+		while (i < _keys.Length && _keys[i].time < __time)
+			i++;
+		if (i == 0 || i == _keys.Length)
+			return _keys[Math.Max(i - 1, 0)].value;
+		Keyframe a = _keys[i - 1], b = _keys[i];
+		float s = (__time - a.time) / (b.time - a.time);
+		return a.value + (b.value - a.value) * s * s * (3 - 2 * s);
 	}
 }

@@ -29,20 +29,22 @@ public class MenuTests
 		Scenes.MainMenu();
 		List<string> __fired = Events("MENU_MAIN_REQUEST", "MENU_RESUME");
 		Scenes.Run("wait 0.5");
-		Assert.Equal(Mathf.Cos(Time.time * 4.0f), Scenes.Get("Ball").transform.localPosition.y, 3);
+		Assert.Equal(2 * Mathf.Cos(Time.time * 4.0f), Scenes.Get("Ball").transform.localPosition.y, 3);
 
-		Scenes.Run("key Escape", "set MainMenu/Play.BitmapText.Text Continue", "key Space");
+		// (a set line typed with two spaces)
+		Scenes.Run("key Escape", "set  MainMenu/Play.BitmapText.Text Continue", "key Space");
 		Assert.Equal(new[] { "MENU_MAIN_REQUEST", "MENU_RESUME" }, __fired);
 
 		Scenes.Run("key S");
 		Assert.Equal(new[] { "menuA" }, Playing());
 
+		// Return presses the selected button: Quit, then Play
 		Scenes.Run("set MainMenu/Play.BitmapText.Text Play", "key Return", "wait 0.1");
+		Assert.Equal(new[] { "MENU_MAIN_REQUEST", "MENU_RESUME", "MENU_MAIN_REQUEST" }, __fired);
 		Assert.Equal("MainMenu", Application.loadedLevelName);
 
 		// After Play the manager kept from the menu takes the score
-		Scenes.MainMenu();
-		Scenes.Run("key Return", "wait 0.1", "call ScoreManager.ReportScore 70");
+		Scenes.Run("key W", "key Return", "wait 0.1", "call ScoreManager.ReportScore 70");
 		Assert.Equal("Game", Application.loadedLevelName);
 		Assert.Equal(70, PlayerPrefs.GetInt(Constants.HIGHEST_SCORE_KEY));
 	}
@@ -61,19 +63,24 @@ public class MenuTests
 	public void PanelsShowAndHideAlongTheirCurve()
 	{
 		Scenes.Reset();
-		Scenes.Run("object Panel Hideable", "wait 0.5");
+		Scenes.Run("object Panel Hideable");
 		Hideable __panel = Panel("Panel");
+		__panel.move = new AnimationCurve(new Keyframe(0, 1), new Keyframe(1, 0));
+		Scenes.Run("wait 0.5");
 		Assert.Equal(Hideable.State.Shown, __panel.HideState);
 
+		// Hidden it stands a screen's width to the side; it slides back in
 		__panel.Hide(1.0f);
 		Assert.Equal(Hideable.State.Hiding, __panel.HideState);
 		Scenes.Run("wait 1");
 		Assert.Equal(Hideable.State.Hidden, __panel.HideState);
+		Assert.Equal(1024, __panel.transform.localPosition.x, 0);
 
 		__panel.Show(true);
 		Scenes.Run("wait 0.1");
 		Assert.True(__panel.Active());
 		Assert.Equal(Hideable.State.Showing, __panel.HideState);
+		Assert.InRange(__panel.transform.localPosition.x, 1, 1000);
 
 		Scenes.MainMenu();
 		Scenes.Run("call MainMenuLogic.set_ShowSosial true", "wait 0.1");

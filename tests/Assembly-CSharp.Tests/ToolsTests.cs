@@ -51,6 +51,13 @@ public class ToolsTests
 		Assert.Equal("201", Order(m));
 		PolygonSorter.SortMesh(m, PolygonSorter.Axis.X, false);
 		Assert.Equal("021", Order(m));
+
+		// Triangles sharing vertices each get their own
+		Mesh q = new Mesh();
+		q.vertices = new[] { V(0, 0), V(1, 0), V(1, 1), V(0, 1) }; q.uv = new Vector2[4]; q.normals = new Vector3[4];
+		q.triangles = new[] { 0, 1, 2, 2, 3, 0 };
+		PolygonSorter.SortMesh(q, PolygonSorter.Axis.X, true);
+		Assert.Equal(new[] { V(1, 1), V(0, 1), V(0, 0), V(0, 0), V(1, 0), V(1, 1) }, q.vertices);
 	}
 
 	[Fact]
@@ -61,7 +68,7 @@ public class ToolsTests
 		Support.NormalMapToInternal(p);
 		Assert.Equal(new Color(0.75f, 0.5f, 0, 1), p[0]);
 		Support.NormalMapFromInternal(p);
-		Assert.Equal(new Color(0.75f, 0.5f, 1, 0.5f), p[0]);
+		Assert.Equal(new Color(1, 0.5f, 1, 0.5f), p[0]);
 
 		Vector3 s = V(1.3f, 2.6f, 7.7f);
 		Support.Snap(ref s, 0.5f, 0, 2);
@@ -106,14 +113,16 @@ public class ToolsTests
 			Interlocked.Increment(ref served);
 		}, out string at);
 		WWW.hosts["graph.facebook.com"] = at;
-		foreach (string o in new[] { "Pic 4/picture", "Bad missing" })
+		// Bad has no size of its own: its child's is taken
+		foreach (string o in new[] { "Pic 4/picture 2", "Bad missing 0", "Bad/Size missing 2" })
 		{
 			string[] p = o.Split(' ');
 			Scenes.Run("object " + p[0] + " MeshFilter MeshRenderer RemoteImage", "set " + p[0] + ".RemoteImage.pictureURL http://graph.facebook.com/" + p[1],
-				"set " + p[0] + ".RemoteImage.defaultWidth 2", "set " + p[0] + ".RemoteImage.defaultHeight 3",
+				"set " + p[0] + ".RemoteImage.defaultWidth " + p[2], "set " + p[0] + ".RemoteImage.defaultHeight 3",
 				"set " + p[0] + ".MeshRenderer.sharedMaterial Unlit", "enabled " + p[0] + ".MeshRenderer false");
 		}
 		Renderer pic = Scenes.Get("Pic").GetComponent<Renderer>(), bad = Scenes.Get("Bad").GetComponent<Renderer>();
+		bad.sharedMaterial = pic.sharedMaterial;
 		Mesh m = pic.GetComponent<MeshFilter>().mesh;
 		Scenes.Run("wait 2.5");
 		Assert.Empty(m.vertices);
@@ -133,6 +142,7 @@ public class ToolsTests
 		Assert.Equal(new Color(1, 0, 0, 1), tex.GetPixel(0, 0));
 		Assert.False(bad.enabled);
 		Assert.Null(bad.sharedMaterial.GetTexture("_MainTex"));
+		Assert.Equal(V(2, 3), bad.GetComponent<MeshFilter>().mesh.vertices[2]);
 	}
 
 	[Fact]
@@ -152,12 +162,12 @@ public class ToolsTests
 		Screen.width = 800;
 		Scenes.Run("wait 0.1");
 		Screen.width = 1024;
-		Assert.Equal(V(16, 16, 16), axe.localScale);
+		Assert.Equal(V(4, 4, 4), axe.localScale);
 		Assert.Equal(2, Scenes.log.Count);
 	}
 
 	[Fact]
-	public void RenderQueueOffsetOffsetsOwnOrEveryRenderer()
+	public void RenderQueueOffsetOffsetsOwnOrChildRenderers()
 	{
 		Scenes.Reset();
 		Scenes.Run("object A MeshRenderer RenderQueueOffset", "set A.MeshRenderer.sharedMaterial Unlit", "set A.RenderQueueOffset.renderQueueOffset 10",
@@ -166,8 +176,8 @@ public class ToolsTests
 		Material shared = a.sharedMaterial;
 		Scenes.Run("wait 0.1");
 		Assert.Equal((2000, 2010, 2000), (shared.renderQueue, a.sharedMaterial.renderQueue, b.sharedMaterial.renderQueue));
-		Scenes.Run("object C RenderQueueOffset", "set C.RenderQueueOffset.renderQueueOffset 5", "wait 0.1");
-		Assert.Equal((2015, 2005), (a.sharedMaterial.renderQueue, b.sharedMaterial.renderQueue));
+		Scenes.Run("object C RenderQueueOffset", "set C.RenderQueueOffset.renderQueueOffset 5", "object C/D MeshRenderer", "set C/D.MeshRenderer.sharedMaterial Unlit", "wait 0.1");
+		Assert.Equal((2010, 2000, 2005), (a.sharedMaterial.renderQueue, b.sharedMaterial.renderQueue, Scenes.Get("D").GetComponent<Renderer>().sharedMaterial.renderQueue));
 	}
 
 	[Fact]

@@ -65,6 +65,11 @@ public class GUIDemo : MonoBehaviour
 		InputSwipe.startSwipe += OnSwipe;
 	}
 
+	public void OnDestroy ()
+	{
+		InputSwipe.startSwipe -= OnSwipe;
+	}
+
 	private void OnSwipe ( InputSwipe.Swipe __swipe )
 	{
 		Debug.Log( "Swipe detected: " + __swipe.ToString() );

@@ -144,6 +144,8 @@ public class Hideable: MonoBehaviour
 			{
 				value *= Screen.width;
 			}
+			
+			transform.localPosition = new Vector3( value, transform.localPosition.y, transform.localPosition.z );
 		}
 		else
 		{
@@ -162,6 +164,8 @@ public class Hideable: MonoBehaviour
 			{
 				value *= Screen.width;
 			}
+			
+			transform.localPosition = new Vector3( value, transform.localPosition.y, transform.localPosition.z );
 		}
 	}
 	

@@ -10,7 +10,7 @@ public class RenderQueueOffset : MonoBehaviour
 	{	
 		if ( alsoRunOnChildren )
 		{
-			foreach( Renderer renderer in Component.FindObjectsOfType( typeof( Renderer ) ) as Renderer [] )
+			foreach( Renderer renderer in GetComponentsInChildren<Renderer>() )
 			{
 				if ( renderer.sharedMaterial != null )
 				{

@@ -37,6 +37,10 @@ public class KeyboardComboOverview : MonoBehaviour {
 		}
 	}
 	
+	private void OnDisable() {
+		scrollingContrainer.scrollHandler -= OnScroll;
+	}
+	
 	private void Update () {
 		if (active) {
 			//Move up

@@ -19,6 +19,7 @@ using UnityEngine;
 		public Transform ballSprite;
 		private float ballBounceSpeed;
 		private float ballBounceMagnitude;
+		private float ballBaseHeight;
 		
 		private GameObject selectedButton;
 		private float markerSpeed;
@@ -49,6 +50,7 @@ using UnityEngine;
 			if (ballSprite != null) {
 				ballBounceSpeed = 4.0f;
 				ballBounceMagnitude = 2.0f;
+				ballBaseHeight = ballSprite.localPosition.y;
 			}
 			
 			if (selectedButton != null) {
@@ -82,7 +84,7 @@ using UnityEngine;
 			if (!handled) {
 				//Animate the ball if active
 				if (ballSprite != null) {
-					ballSprite.localPosition = new Vector3(ballSprite.localPosition.x,Mathf.Cos(Time.time *ballBounceSpeed),ballSprite.localPosition.z);
+					ballSprite.localPosition = new Vector3(ballSprite.localPosition.x,ballBaseHeight + Mathf.Cos(Time.time *ballBounceSpeed) * ballBounceMagnitude,ballSprite.localPosition.z);
 				}
 			}
 		}
@@ -139,6 +141,13 @@ using UnityEngine;
 					SoundManager.instance.PlaySound("menuA");
 					selectedButton = currentMenuGroup.quitButton;
 					break;
+				case InputType.Enter:
+				case InputType.Quit:
+					// The selected button is pressed
+					bool quit = inputtype == InputType.Quit || selectedButton == currentMenuGroup.quitButton;
+					selectedButton = null;
+					HandleInput(quit ? InputType.Quit : InputType.Enter);
+					return;
 				default:
 					break;
 				}

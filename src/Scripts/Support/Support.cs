@@ -29,10 +29,10 @@ public class Support
 		
 			float amt = 1.0f - Mathf.Sqrt( r*r + g*g );
 		
-			pixels[i].r = pixels[i].r;
+			pixels[i].r = r + 1.0f - amt;
 			pixels[i].g = 1.0f - amt;
 			pixels[i].b = 1.0f;
-			pixels[i].a = pixels[i].g;
+			pixels[i].a = g + pixels[i].g;
 		}
 	}
 	#endregion
