@@ -68,7 +68,7 @@ public partial class FacebookScoreManager {
 	}
 
 	public void ShowFacebookHighscore() {
-		FacebookHighscore __highscore = (FacebookHighscore)UnityEngine.Object.FindObjectOfType(typeof(FacebookHighscore));
+		FacebookHighscore __highscore = UnityEngine.Object.FindObjectOfType<FacebookHighscore>();
 		if (__highscore != null) __highscore.GetComponent<Hideable>().Show();
 	}
 }

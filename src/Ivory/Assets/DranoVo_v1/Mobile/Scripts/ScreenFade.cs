@@ -72,7 +72,7 @@ public class ScreenFade : MonoBehaviour
 	
 	private void SetupProgressTextures()
 	{
-		TextureScale.Bilinear(_overlay,(int)(Screen.width),(int)(Screen.height));
+		TextureScale.Bilinear(_overlay,Screen.width,Screen.height);
 		
     	// setup the progress textures
 		_progressLeft = new Texture2D(12, 40, TextureFormat.ARGB32, false);
