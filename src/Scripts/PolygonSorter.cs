@@ -26,7 +26,6 @@ public class PolygonSorter : MonoBehaviour {
         Vector3[] srcNormals = __mesh.normals;
         int[] srcTriangles = __mesh.triangles;
         int numberOfTri = srcTriangles.Length / 3;
-        int numberOfVerts = srcVerts.Length;
 
         Vector3[] destVerts = new Vector3[srcTriangles.Length];
         Vector2[] destUVs = new Vector2[srcTriangles.Length];
@@ -48,16 +47,16 @@ public class PolygonSorter : MonoBehaviour {
 
             vTriangleCenter = new Vector3(avgx / 3, avgy / 3, avgz / 3);
             
-            float post;
+            float depth;
             switch(__sortAxis) {
                 case Axis.X:
-                    post = vTriangleCenter.x;
+                    depth = vTriangleCenter.x;
                     break;
                 case Axis.Y:
-                    post = vTriangleCenter.y;
+                    depth = vTriangleCenter.y;
                     break;
                 default:
-                    post = vTriangleCenter.z;
+                    depth = vTriangleCenter.z;
                     break;
             }
 
@@ -66,7 +65,7 @@ public class PolygonSorter : MonoBehaviour {
             tri.verts[0] = index1;
             tri.verts[1] = index2;
             tri.verts[2] = index3;
-            tri.depth = post;
+            tri.depth = depth;
 
             t.Add(tri);
         }
